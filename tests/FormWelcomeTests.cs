@@ -41,7 +41,8 @@ namespace AtherisCustomerFWU.Tests
 		{
 			if (this.form != null)
 			{
-				}
+				this.form.Dispose();
+			}
 		}
 
 		[Test]
