@@ -20,10 +20,19 @@ namespace AtherisCustomerFWU
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Common.fordummy = Array.IndexOf(args, "dummy") >= 0;
+			// Windows 8 is version 6.2.
+			Application.Run(Program.CreateWelcome(Environment.OSVersion.Version >= new Version(6, 2)));
+			Logger.getInstance().writeLog("NextPage " + Common.NextPage, 1);
+		}
+
+		/// <summary>
+		/// Reads UpdateInfo.xml beside the exe and, on a supported Windows, the Bluetooth adapter,
+		/// and makes the welcome page from them.
+		/// </summary>
+		internal static FormWelcome CreateWelcome(bool ossupport)
+		{
 			Common.updateInfo = new UpdateInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateInfo.xml"));
 			DeviceInterface device = new DeviceInterface();
-			// Windows 8 is version 6.2.
-			bool ossupport = Environment.OSVersion.Version >= new Version(6, 2);
 			bool havebt = false;
 			bool bton = false;
 			bool supportble = false;
@@ -31,8 +40,7 @@ namespace AtherisCustomerFWU
 			{
 				device.haveBT(ref havebt, ref bton, ref supportble);
 			}
-			Application.Run(new FormWelcome(device, ossupport, havebt, bton, supportble));
-			Logger.getInstance().writeLog("NextPage " + Common.NextPage, 1);
+			return new FormWelcome(device, ossupport, havebt, bton, supportble);
 		}
 	}
 }

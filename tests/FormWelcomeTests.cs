@@ -13,7 +13,7 @@ using NUnit.Framework;
 namespace AtherisCustomerFWU.Tests
 {
 	/// <summary>
-	/// The welcome page joined as Program.Main joins it: UpdateInfo.xml beside the exe, a real
+	/// The welcome page made as Program.Main makes it: UpdateInfo.xml beside the exe, a real
 	/// DeviceInterface over the stand-in adapter (the files named by BT_RADIO, RUNNING_SERVICES
 	/// and EXECUTION_STATE, which make test sets), and the page shown.
 	/// </summary>
@@ -221,16 +221,7 @@ namespace AtherisCustomerFWU.Tests
 		{
 			this.CloseForm();
 			FormWelcomeTests.WriteUpdateInfo(product, dockPID, mousePID, radio);
-			Common.updateInfo = new UpdateInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateInfo.xml"));
-			DeviceInterface device = new DeviceInterface();
-			bool havebt = false;
-			bool bton = false;
-			bool supportble = false;
-			if (ossupport)
-			{
-				device.haveBT(ref havebt, ref bton, ref supportble);
-			}
-			this.form = new FormWelcome(device, ossupport, havebt, bton, supportble);
+			this.form = Program.CreateWelcome(ossupport);
 			Common.NextPage = PageIndex.DongleUpdate;
 			this.form.Show();
 			// Shown sets NextPage to Close.
