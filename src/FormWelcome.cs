@@ -359,8 +359,8 @@ namespace AtherisCustomerFWU
 			// Scale from a 730 px design width. At 1095 px wide the factor is 1.5, so the header
 			// must fit within 1095 - 1.5 * logowidth - 50 and shrinks by 1 pt per pass until it
 			// does.
-			float num = (float)base.Width / 730f;
-			while ((float)this.labelHeader.Width > (float)base.Width - (float)Common.logowidth * num - 50f)
+			float scale = base.Width / 730f;
+			while (this.labelHeader.Width > base.Width - Common.logowidth * scale - 50f)
 			{
 				this.labelHeader.Font = new Font(this.labelHeader.Font.FontFamily, this.labelHeader.Font.Size - 1f);
 			}
