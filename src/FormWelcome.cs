@@ -167,8 +167,7 @@ namespace AtherisCustomerFWU
 				this.linkLabelNote1.Text = ResourceStr.enableBTconnectivity;
 				// The clickable span is the settings phrase inside the sentence. That phrase must
 				// appear word for word in the sentence in every language.
-				int num = ResourceStr.enableBTconnectivity.IndexOf(ResourceStr.windowsettingstr);
-				this.linkLabelNote1.LinkArea = new LinkArea(num, ResourceStr.windowsettingstr.Length);
+				this.linkLabelNote1.LinkArea = new LinkArea(ResourceStr.enableBTconnectivity.IndexOf(ResourceStr.windowsettingstr), ResourceStr.windowsettingstr.Length);
 				this.linkLabelNote1.ForeColor = Color.White;
 				this.labelPleaseNote.Visible = false;
 			}
@@ -177,8 +176,7 @@ namespace AtherisCustomerFWU
 				this.labelPleaseNote.Text = ResourceStr.enableBT;
 				this.labelPleaseNote.ForeColor = Color.Red;
 				this.linkLabelNote1.Text = ResourceStr.enableBT2;
-				int num2 = ResourceStr.enableBT2.IndexOf(ResourceStr.btsettinganddevicesstr);
-				this.linkLabelNote1.LinkArea = new LinkArea(num2, ResourceStr.btsettinganddevicesstr.Length);
+				this.linkLabelNote1.LinkArea = new LinkArea(ResourceStr.enableBT2.IndexOf(ResourceStr.btsettinganddevicesstr), ResourceStr.btsettinganddevicesstr.Length);
 				this.linkLabelNote1.ForeColor = Color.White;
 			}
 			else
@@ -186,8 +184,7 @@ namespace AtherisCustomerFWU
 				this.labelPleaseNote.Text = ResourceStr.enableBT;
 				this.labelPleaseNote.ForeColor = Color.Red;
 				this.linkLabelNote1.Text = ResourceStr.enableBT1;
-				int num3 = ResourceStr.enableBT1.IndexOf(ResourceStr.windowsettingstr);
-				this.linkLabelNote1.LinkArea = new LinkArea(num3, ResourceStr.windowsettingstr.Length);
+				this.linkLabelNote1.LinkArea = new LinkArea(ResourceStr.enableBT1.IndexOf(ResourceStr.windowsettingstr), ResourceStr.windowsettingstr.Length);
 				this.linkLabelNote1.ForeColor = Color.White;
 			}
 			this.labelNote2.Visible = false;
