@@ -341,10 +341,7 @@ namespace AtherisCustomerFWU
 			else
 			{
 				// Only the text before the first period of enableBT is shown.
-				MessageBox.Show(this, ResourceStr.enableBT.Split(new char[]
-				{
-					'.'
-				})[0]);
+				MessageBox.Show(this, ResourceStr.enableBT.Split('.')[0]);
 			}
 		}
 
