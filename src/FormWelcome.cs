@@ -109,7 +109,6 @@ namespace AtherisCustomerFWU
 			// skipped.
 			if (!this.ossupport)
 			{
-				dockPID = Common.updateInfo.GetDockPID();
 				if (dockPID == "009C" || dockPID == "00B4" || dockPID == "00B9")
 				{
 					this.labelPleaseNote.Text = ResourceStr.win8later1;
